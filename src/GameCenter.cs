@@ -1,0 +1,6 @@
+/// <summary>
+/// It has no members.
+/// </summary>
+internal class GameCenter
+{
+}
