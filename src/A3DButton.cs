@@ -63,10 +63,9 @@ public class A3DButton : MonoBehaviour {
 		MeshRenderer mr = transform.GetComponent<MeshRenderer>();
 		Texture tex = mr.material.GetTexture ("_MainTex");
 
-		// size holds the texture size as a share of the screen, so getWidth and getHeight truncate
-		// it to 0 unless the texture is at least as large as the screen.
-		size.x = (float)tex.width / (float)Screen.width;
-		size.y = (float)tex.height / (float)Screen.height;
+		// size holds the texture size in screen pixels, the size the quad is scaled to below.
+		size.x = (float)tex.width;
+		size.y = (float)tex.height;
 
 		// Scales the quad so its size on screen equals the texture's size in pixels. This relies
 		// on the bounds from before the rescale. min.x - max.x and min.y - max.y must not be zero.

@@ -29,9 +29,9 @@ public class About {
 	public About(GUISkin gui,Camera camera){
 	scale.x = Screen.width/480f;
 	scale.y = Screen.height/800f;
-	// Credits start scrolling from mid-screen in screen pixels, then wrap to Main.height once
+	// Credits start scrolling from mid-screen in layout units, then wrap to Main.height once
 	// scrolled off.
-	show_y=Screen.height/2;
+	show_y=Main.height/2;
 	
 	this.camera=camera;
 	this.gui=gui;
@@ -143,9 +143,8 @@ public class About {
 			rect.height=(fontsize+10);
 			GUI.Label(rect,(string)al[i],(GUIStyle)gui.GetStyle("Label"));
 		}
-		// The wrap test uses fontsize per line while lines are drawn fontsize+10 apart, so the
-		// list restarts before the last lines fully leave the top.
-		if(show_y<-al.Count*fontsize){
+		// The list restarts once its last line, drawn fontsize+10 high, has left the top.
+		if(show_y<-al.Count*(fontsize+10)){
 		   show_y=Main.height;
 		}
 		

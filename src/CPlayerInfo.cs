@@ -364,23 +364,26 @@ public class CPlayerInfo
 			}
 			this.openGameCenter(kind, index);
 			this.save();
-		}
-		// The tally runs achievement.Length (3) times over the same flag, so opened is at most 3.
-		int opened = 0;
-		for (int i = 0; i < this.achievement.Length; i++)
-		{
-			if (this.achievement[kind][index] > 0)
+			// The tally counts every opened flag of every group.
+			int opened = 0;
+			for (int i = 0; i < this.achievement.Length; i++)
 			{
-				opened++;
+				for (int j = 0; j < this.achievement[i].Length; j++)
+				{
+					if (this.achievement[i][j] > 0)
+					{
+						opened++;
+					}
+				}
 			}
-		}
-		if (opened >= 10)
-		{
-			this.openArchievement(2, 9);
-		}
-		if (opened >= 30)
-		{
-			this.openArchievement(2, 10);
+			if (opened >= 10)
+			{
+				this.openArchievement(2, 9);
+			}
+			if (opened >= 30)
+			{
+				this.openArchievement(2, 10);
+			}
 		}
 	}
 

@@ -23,6 +23,7 @@ public class GameManager : MonoBehaviour
 		UnityEngine.Object.DontDestroyOnLoad(this);
 		GameManager.ScreenScale.x = (float)Screen.width / 480f;
 		GameManager.ScreenScale.y = (float)Screen.height / 800f;
+		CFitScreen.SetScreenSize(new Vector2((float)Main.width, (float)Main.height));
 	}
 
 	private void Start()

@@ -37,8 +37,12 @@ public class Info : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// The credits rise 25 layout units a second.
+	/// </summary>
 	private void Update()
 	{
+		this.TextPosition.y -= CFitScreen.GetFitY(25f * Time.deltaTime);
 	}
 
 	/// <summary>
@@ -68,8 +72,9 @@ public class Info : MonoBehaviour
 		{
 			this.TextPosition.y = (float)Screen.height;
 		}
-		if (!GUI.Button(CFitScreen.GetFitScreen(this.Button_MenuList_Back), string.Empty, this.StyleBack) && Input.GetKeyDown(KeyCode.Escape))
+		if (GUI.Button(CFitScreen.GetFitScreen(this.Button_MenuList_Back), string.Empty, this.StyleBack) || Input.GetKeyDown(KeyCode.Escape))
 		{
+			Application.LoadLevel(this.TitleSceneName);
 		}
 	}
 }

@@ -61,8 +61,8 @@ public class MusicPlayer {
     
     public void setVolume(float v){
         // One value sets both BGM and sound-effect volume. getVolume reads only the BGM volume.
-        bgm_source.audio.volume = v;
-        se_source.audio.volume = v;
+        bgm_source.volume = v;
+        se_source.volume = v;
     }
     
     public float getVolume(){
