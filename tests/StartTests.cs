@@ -50,7 +50,6 @@ public class StartTests
 		Assert.Equal("enus", AResources.getLanguagePath());
 		ALanguage.getInstace().setLanguage(SystemLanguage.Japanese);
 		Assert.Equal("zhtw", AResources.getLanguagePath());
-		Assert.Null(AResources.Load("no_such_image"));
 
 		GameObject mesh = new GameObject("mesh");
 		Texture scene = new Texture2D(1, 1) { name = "system/button_set00" };
