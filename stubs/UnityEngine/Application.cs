@@ -82,7 +82,7 @@ namespace UnityEngine
 					{
 						string[] part = line.Split('\t');
 						string value = Uri.UnescapeDataString(part[2]);
-						prefs[Uri.UnescapeDataString(part[1])] = part[0] == "int" ? int.Parse(value) : part[0] == "float" ? float.Parse(value, CultureInfo.InvariantCulture) : (object)value;
+						prefs[Uri.UnescapeDataString(part[1])] = part[0] == "int" ? int.Parse(value) : (object)value;
 					}
 				}
 			}
@@ -106,7 +106,7 @@ namespace UnityEngine
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, object> pair in all())
 			{
-				string kind = pair.Value is int ? "int" : pair.Value is float ? "float" : "string";
+				string kind = pair.Value is int ? "int" : "string";
 				string value = Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
 				lines.Add(kind + "\t" + Uri.EscapeDataString(pair.Key) + "\t" + Uri.EscapeDataString(value));
 			}
@@ -119,16 +119,6 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value)
-		{
-			set(key, value);
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			return get(key, defaultValue);
-		}
-
-		public static void SetFloat(string key, float value)
 		{
 			set(key, value);
 		}
