@@ -21,7 +21,8 @@ public class MaterialSprite {
 	
 	public void setFrame(int frame){
 		this.frame=frame;
-		material.mainTextureOffset=new Vector2((float)(frame%columns)/columns,1f-(float)(frame/columns+1)/rows);
+		Rect part=Sprite.getFrameRect(frame,columns,rows);
+		material.mainTextureOffset=new Vector2(part.x,part.y);
 	}
 	
 	public int getFrame(){

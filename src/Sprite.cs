@@ -52,9 +52,15 @@ public class Sprite {
 	}
 	
 	public void paint(){
-		// Texture coordinates count from the bottom-left, so row 0 is the top one.
-		Rect uv=new Rect((float)(frame%columns)/columns,1f-(float)(frame/columns+1)/rows,1f/columns,1f/rows);
-		GUI.DrawTextureWithTexCoords(new Rect(x,y,getWidth(),getHeight()),texture,uv);
+		GUI.DrawTextureWithTexCoords(new Rect(x,y,getWidth(),getHeight()),texture,getFrameRect(frame,columns,rows));
+	}
+	
+	/// <summary>
+	/// The frame's part of a columns x rows sheet in texture coordinates, which count from the
+	/// bottom-left, so row 0 is the top one.
+	/// </summary>
+	public static Rect getFrameRect(int frame,int columns,int rows){
+		return new Rect((float)(frame%columns)/columns,1f-(float)(frame/columns+1)/rows,1f/columns,1f/rows);
 	}
 	
 	public bool isColide(Vector2 point){

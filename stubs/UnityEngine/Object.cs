@@ -127,12 +127,17 @@ namespace UnityEngine
 
 		public void SetActiveRecursively(bool state)
 		{
+			setActive(state);
+			wake();
+		}
+
+		private void setActive(bool state)
+		{
 			activeSelf = state;
 			foreach (Transform child in transform.children)
 			{
-				child.gameObject.SetActiveRecursively(state);
+				child.gameObject.setActive(state);
 			}
-			wake();
 		}
 
 		public void SendMessage(string methodName)
