@@ -167,10 +167,10 @@ public class Roller : MonoBehaviour {
         if(movetime >= 1){
             movetime = 0;
             tcount--;
-            // One step before the stop, the plane moving from the top to the middle (pgb[1] after
-            // TurnCount 17 steps) is given the preset winning symbol, so a hit lands on it in the middle.
+            // One step before the stop, the plane moving from the top to the middle (the one not
+            // resting in the middle) is given the preset winning symbol, so a hit lands on it in the middle.
             if (tcount == 1&&ishit) {
-                pgb[1].setFrame(value);
+                pgb[pgb[0].getResult() == -1 ? 0 : 1].setFrame(value);
             }
         }
         if(tcount == 0){

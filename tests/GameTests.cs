@@ -14,19 +14,23 @@ public class GameTests
 	{
 		Fresh.scene("Game");
 		SetData.sd.percent = 100;
-		Commands.run("send Slot run");
 		Roller[] reels = { find<Roller>("reel0"), find<Roller>("reel1"), find<Roller>("reel2") };
-		Assert.False(reels[0].isStop());
-		Assert.True(reels[1].isStop());
-		while (reels[1].isStop())
+		for (int spin = 0; spin < 2; spin++)
 		{
-			Host.Frame();
+			Host.events.Clear();
+			Commands.run("send Slot run");
+			Assert.False(reels[0].isStop());
+			Assert.True(reels[1].isStop());
+			while (reels[1].isStop())
+			{
+				Host.Frame();
+			}
+			Assert.True(reels[2].isStop());
+			Fresh.frames(300);
+			Assert.True(reels.All(r => r.isStop()));
+			Assert.NotEqual(-1, find<Slot>("Slot").getResult());
+			Assert.Equal(new[] { "sound turn", "sound stop", "sound stop", "sound stop", "sound hit" }, Host.events.Where(e => e != "sound cash"));
 		}
-		Assert.True(reels[2].isStop());
-		Fresh.frames(300);
-		Assert.True(reels.All(r => r.isStop()));
-		Assert.NotEqual(-1, find<Slot>("Slot").getResult());
-		Assert.Equal(new[] { "sound turn", "sound stop", "sound stop", "sound stop", "sound hit" }, Host.events.Where(e => e != "sound cash"));
 	}
 
 	[Fact]

@@ -15,7 +15,7 @@ namespace UnityEngine
 		public override string ToString()
 		{
 			string what = texture != null ? "texture " + texture : "label \"" + text + "\"";
-			return what + " at " + rect + (texture != null && uv.width < 1f ? " frame " + uv : "");
+			return what + " at " + rect + (texture != null && (uv.width < 1f || uv.height < 1f) ? " frame " + uv : "");
 		}
 	}
 
