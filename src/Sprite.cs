@@ -64,7 +64,7 @@ public class Sprite {
 	}
 	
 	public bool isColide(Vector2 point){
-		return point.x>=x&&point.x<x+getWidth()&&point.y>=y&&point.y<y+getHeight();
+		return new Rect(x,y,getWidth(),getHeight()).Contains(point);
 	}
 	
 	/// <summary>
