@@ -147,6 +147,8 @@ public class TouchMove : MonoBehaviour {
 	/// Touches the ended.
 	/// </summary>
 	static void TouchEnded(){
+		if (fingerId < 0)
+			return;
 		// Releasing during a swipe moves one page in the swipe direction. Releasing while still or
 		// holding snaps to the nearest page through Correction.
 		if(eMoveState == MOVESTATE.RIGHT){
@@ -172,7 +174,7 @@ public class TouchMove : MonoBehaviour {
 	void TouchDown(){
 
 		// A drag only starts in the band from 30% to 60% of the screen height, measured from the
-		// bottom. A touch outside it leaves fingerId at -1, so TouchIn ignores it.
+		// bottom. A touch outside it leaves fingerId at -1, so TouchIn and TouchEnded ignore it.
 		if (Input.mousePosition.y > Screen.height * 0.6f || Input.mousePosition.y < Screen.height * 0.3f) {		
 			return;	
 		}
@@ -275,9 +277,8 @@ public class TouchMove : MonoBehaviour {
 			fCorrectionTeaget = fValue-remain;
 		}
 		eMoveState = MOVESTATE.CORRECTION;
-		// The cast truncates toward zero. This is exact here because the target is always a whole
-		// multiple of SpaceSize, apart from float error.
-		Page = (int)(fCorrectionTeaget/SpaceSize);
+		// The target is a whole multiple of SpaceSize apart from float error, so it is rounded.
+		Page = Mathf.RoundToInt(fCorrectionTeaget/SpaceSize);
 		CheckPageRange ();
 
 	}

@@ -146,6 +146,12 @@ public class GameTests
 		Commands.run("drag 100 100 400 100");
 		Fresh.frames(60);
 		Assert.Equal(0f, TouchMove.getValue());
+		// A tap outside the drag band while a short swipe's page turn is still moving.
+		Commands.run("drag 100 400 160 400");
+		Commands.run("tap 240 700");
+		Fresh.frames(60);
+		Assert.Equal(1, TouchMove.getPage());
+		Assert.Equal(10f, TouchMove.getValue());
 	}
 
 	[Fact]

@@ -243,6 +243,11 @@ namespace UnityEngine
 			return a + (b - a) * Clamp01(t);
 		}
 
+		public static int RoundToInt(float f)
+		{
+			return (int)Math.Round(f);
+		}
+
 		/// <summary>Eases toward the target as a critically damped spring, and settles on it once within a thousandth.</summary>
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
 		{
