@@ -9,9 +9,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		Scenes.load(args.Length > 0 ? args[0] : "Logo");
-		Host.StartScene();
-		Host.Frame();
+		Scenes.start(args.Length > 0 ? args[0] : "Logo");
 		print();
 		string line;
 		while (!Host.events.Contains("quit") && (line = Console.ReadLine()) != null)

@@ -7,6 +7,16 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
+	/// <summary>
+	/// Loads the scene, wakes it as Unity starts a scene, and runs its first frame.
+	/// </summary>
+	public static void start(string scene)
+	{
+		load(scene);
+		Host.StartScene();
+		Host.Frame();
+	}
+
 	public static void load(string scene)
 	{
 		GameObject rig = new GameObject("Cameras");

@@ -19,21 +19,14 @@ public static class Fresh
 		PlayerPrefs.DeleteAll();
 		Screen.width = width;
 		Screen.height = height;
-		start(name);
+		Scenes.start(name);
 	}
 
 	/// <summary>A later run: PlayerPrefs kept.</summary>
 	public static void restart(string name)
 	{
 		reset();
-		start(name);
-	}
-
-	private static void start(string name)
-	{
-		Scenes.load(name);
-		Host.StartScene();
-		Host.Frame();
+		Scenes.start(name);
 	}
 
 	private static void reset()
