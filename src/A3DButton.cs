@@ -64,13 +64,13 @@ public class A3DButton : MonoBehaviour {
 		Texture tex = mr.material.GetTexture ("_MainTex");
 
 		// size holds the texture size in screen pixels, the size the quad is scaled to below.
-		size.x = (float)tex.width;
-		size.y = (float)tex.height;
+		size.x = tex.width;
+		size.y = tex.height;
 
 		// Scales the quad so its size on screen equals the texture's size in pixels. This relies
 		// on the bounds from before the rescale. min.x - max.x and min.y - max.y must not be zero.
-		Vector3 size3D = new Vector3(transform.lossyScale.x*(float)tex.width/(min.x-max.x),
-		                            transform.lossyScale.y*(float)tex.height/(min.y-max.y),
+		Vector3 size3D = new Vector3(transform.lossyScale.x*tex.width/(min.x-max.x),
+		                            transform.lossyScale.y*tex.height/(min.y-max.y),
 		                            transform.lossyScale.z);
 		transform.localScale = size3D;
 	}

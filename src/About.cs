@@ -141,7 +141,7 @@ public class About {
 			rect.y=i*(fontsize+10)+show_y;
 			rect.width=Main.width-50;
 			rect.height=(fontsize+10);
-			GUI.Label(rect,(string)al[i],(GUIStyle)gui.GetStyle("Label"));
+			GUI.Label(rect,(string)al[i],gui.GetStyle("Label"));
 		}
 		// The list restarts once its last line, drawn fontsize+10 high, has left the top.
 		if(show_y<-al.Count*(fontsize+10)){
@@ -164,7 +164,7 @@ public class About {
 	/// gives (Main.width/2, 0.75*Main.height).
 	/// </summary>
 	public Vector2 getFixDownPos(){
-		Vector2 v=(Vector2)camera.ScreenToViewportPoint(Input.mousePosition);
+		Vector2 v=camera.ScreenToViewportPoint(Input.mousePosition);
 		v.x=v.x*Main.width;
 		v.y=(1-v.y)*Main.height;
 		return v;

@@ -122,8 +122,8 @@ class Achievement :MonoBehaviour, OnGestureListener {
 		
 		
 		sprite_messageicon=new Sprite((Texture2D)AResources.Load("achievement/system_light02"),3,1);
-		sprite_messageicon.setPosition(sprite_messagerect.getX()+(int)(sprite_messagerect.getWidth()-sprite_messageicon.getWidth())/2,
-			sprite_messagerect.getY()+(int)(sprite_messagerect.getHeight()-sprite_messageicon.getHeight())/2);
+		sprite_messageicon.setPosition(sprite_messagerect.getX()+(sprite_messagerect.getWidth()-sprite_messageicon.getWidth())/2,
+			sprite_messagerect.getY()+(sprite_messagerect.getHeight()-sprite_messageicon.getHeight())/2);
 		
 		
 		sprite_text=new Sprite((Texture2D)AResources.Load("achievement/system_got"),1,1);

@@ -102,8 +102,8 @@ public class Biling :MonoBehaviour, OnGestureListener {
 		
 		sprite_explainicon=new Sprite((Texture2D)AResources.Load("system/button_set01"),2,1);
 		sprite_explainicon.setFrame(1);
-		sprite_explainicon.setPosition(sprite_explainrect.getX()+(int)((sprite_explainrect.getWidth()-sprite_explainicon.getWidth())/2),
-			sprite_explainrect.getY()+(int)((sprite_explainrect.getHeight()-sprite_explainicon.getHeight())/2));
+		sprite_explainicon.setPosition(sprite_explainrect.getX()+(sprite_explainrect.getWidth()-sprite_explainicon.getWidth())/2,
+			sprite_explainrect.getY()+(sprite_explainrect.getHeight()-sprite_explainicon.getHeight())/2);
 		
 		sprite_purchase=new Sprite((Texture2D)AResources.Load("biling/igb_buy"),2,1);
 		sprite_purchase.setPosition(290,200);

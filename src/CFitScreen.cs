@@ -20,20 +20,20 @@ public class CFitScreen
 
     public static float GetFitY(float Y)
     {
-        return Y * ((float)Screen.height / ScreenSize.y);
+        return Y * (Screen.height / ScreenSize.y);
     }
 
     public static float GetFitX(float X)
     {
-        return X * ((float)Screen.width / ScreenSize.x);
+        return X * (Screen.width / ScreenSize.x);
     }
 
     public static Rect GetFitScreen(Vector2 ScreenSize, Rect Position)
     {
         // For example, a 480 by 800 design on a 960 by 1600 screen gives a scale of 2 on each
         // axis, so the rectangle doubles in position and size.
-        float xScale = (float)Screen.width / (float)ScreenSize.x;
-        float yScale = (float)Screen.height / (float)ScreenSize.y;
+        float xScale = Screen.width / ScreenSize.x;
+        float yScale = Screen.height / ScreenSize.y;
 
         Position.width *= xScale;
         Position.height *= yScale;
@@ -48,8 +48,8 @@ public class CFitScreen
     public static Rect GetFitPos(Rect Position)
     {
 
-        float xScale = (float)Screen.width/(float)ScreenSize.x;
-        float yScale = (float)Screen.height / (float)ScreenSize.y;
+        float xScale = Screen.width/ScreenSize.x;
+        float yScale = Screen.height / ScreenSize.y;
 
         Position.x *= xScale;
         Position.y *= yScale;
@@ -60,8 +60,8 @@ public class CFitScreen
     public static Vector2 GetFitPos(Vector2 Position)
     {
 
-        float xScale = (float)Screen.width / (float)ScreenSize.x;
-        float yScale = (float)Screen.height / (float)ScreenSize.y;
+        float xScale = Screen.width / ScreenSize.x;
+        float yScale = Screen.height / ScreenSize.y;
 
         Position.x *= xScale;
         Position.y *= yScale;
@@ -75,8 +75,8 @@ public class CFitScreen
     public static Rect GetFitSize(Rect Position)
     {
 
-        float xScale = (float)Screen.width / (float)ScreenSize.x;
-        float yScale = (float)Screen.height / (float)ScreenSize.y;
+        float xScale = Screen.width / ScreenSize.x;
+        float yScale = Screen.height / ScreenSize.y;
 
         Position.width *= xScale;
         Position.height *= yScale;

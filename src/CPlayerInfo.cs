@@ -117,42 +117,42 @@ public class CPlayerInfo
 		{
 			for (int l = 0; l < this.achievement[k].Length; l++)
 			{
-				values[pos] = (float)this.achievement[k][l];
+				values[pos] = this.achievement[k][l];
 				pos++;
 			}
 		}
 		for (int m = 0; m < this.eventkind.Length; m++)
 		{
-			values[pos] = (float)this.eventkind[m];
+			values[pos] = this.eventkind[m];
 			pos++;
 		}
-		values[pos] = (float)this.money;
+		values[pos] = this.money;
 		pos++;
-		values[pos] = (float)this.normalcount;
+		values[pos] = this.normalcount;
 		pos++;
-		values[pos] = (float)this.slivercount;
+		values[pos] = this.slivercount;
 		pos++;
-		values[pos] = (float)this.goldcount;
+		values[pos] = this.goldcount;
 		pos++;
-		values[pos] = (float)this.slotcount;
+		values[pos] = this.slotcount;
 		pos++;
-		values[pos] = (float)this.lightcount;
+		values[pos] = this.lightcount;
 		pos++;
-		values[pos] = (float)this.comboeventcount;
+		values[pos] = this.comboeventcount;
 		pos++;
-		values[pos] = (float)this.continuenoeventcount;
+		values[pos] = this.continuenoeventcount;
 		pos++;
-		values[pos] = (float)this.continueeventcount;
+		values[pos] = this.continueeventcount;
 		pos++;
 		// This slot belongs to the static DeskHoleTrigger counter, not this.lightcount.
-		values[pos] = (float)DeskHoleTrigger.lightcount;
+		values[pos] = DeskHoleTrigger.lightcount;
 		pos++;
 		for (int n = 0; n < this.abiltiy_count.Length; n++)
 		{
-			values[pos] = (float)this.abiltiy_count[n];
+			values[pos] = this.abiltiy_count[n];
 			pos++;
 		}
-		values[pos] = (float)this.allcumulative;
+		values[pos] = this.allcumulative;
 		pos++;
 		if (MainGame.mg != null)
 		{

@@ -8,7 +8,7 @@ public class ChangeScene : MonoBehaviour
 
 	public string scene;
 
-	private Rect rect_screen = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+	private Rect rect_screen = new Rect(0f, 0f, Screen.width, Screen.height);
 
 	/// <summary>
 	/// Starts the async load as soon as this object exists; OnGUI shows a centred loading animation

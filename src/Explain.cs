@@ -61,7 +61,7 @@ public class Explain : MonoBehaviour, OnGestureListener
 			this.sprite_page[i] = new Sprite((Texture)AResources.Load("info/info_page" + (i + 1)), 1, 1);
 		}
 		// rate is half a page width measured against the 480-wide design width.
-		this.rate = (float)this.sprite_page[0].getWidth() * 0.5f / (float)Main.width;
+		this.rate = this.sprite_page[0].getWidth() * 0.5f / Main.width;
 		Gesture gesture = (Gesture)GameObject.Find("Gesture").GetComponent("Gesture");
 		gesture.addListenerOnly(this);
 	}
@@ -80,14 +80,14 @@ public class Explain : MonoBehaviour, OnGestureListener
 		MainGame.mg.scaleToScreen();
 		this.sprite_background.paint();
 		Sprite sprite = this.sprite_page[this.index];
-		sprite.setPosition((int)((float)this.sprite_backleft.getWidth() + (float)sprite.getWidth() * this.offx), this.yy);
+		sprite.setPosition((int)(this.sprite_backleft.getWidth() + sprite.getWidth() * this.offx), this.yy);
 		sprite.paint();
 		if (this.offx < 0f)
 		{
 			if (this.index < this.sprite_page.Length - 1)
 			{
 				sprite = this.sprite_page[this.index + 1];
-				sprite.setPosition((int)((float)this.sprite_backleft.getWidth() + (float)sprite.getWidth() * (1f + this.offx)), this.yy);
+				sprite.setPosition((int)(this.sprite_backleft.getWidth() + sprite.getWidth() * (1f + this.offx)), this.yy);
 				sprite.paint();
 			}
 			// Each frame the offset loses a tenth of itself, so 0.5 becomes 0.45, then 0.405,
@@ -99,7 +99,7 @@ public class Explain : MonoBehaviour, OnGestureListener
 			if (this.index > 0)
 			{
 				sprite = this.sprite_page[this.index - 1];
-				sprite.setPosition((int)((float)this.sprite_backleft.getWidth() - (float)sprite.getWidth() * (1f - this.offx)), this.yy);
+				sprite.setPosition((int)(this.sprite_backleft.getWidth() - sprite.getWidth() * (1f - this.offx)), this.yy);
 				sprite.paint();
 			}
 			this.offx -= this.offx / 10f;
@@ -120,7 +120,7 @@ public class Explain : MonoBehaviour, OnGestureListener
 				this.sprite_pageicon.setFrame(0);
 			}
 			// The five dots are spread across www (150) pixels between the two arrows.
-			this.sprite_pageicon.setPosition((int)((float)this.sprite_arrow.getX() + (float)this.sprite_arrow.getWidth() + (float)this.www * ((float)i + 0.3f) / (float)this.sprite_page.Length), this.sprite_arrow.getY() + 10);
+			this.sprite_pageicon.setPosition((int)(this.sprite_arrow.getX() + this.sprite_arrow.getWidth() + this.www * (i + 0.3f) / this.sprite_page.Length), this.sprite_arrow.getY() + 10);
 			this.sprite_pageicon.paint();
 		}
 		this.sprite_arrow.setFrame(1);
@@ -165,7 +165,7 @@ public class Explain : MonoBehaviour, OnGestureListener
 	public bool onScroll(Vector2 e1, Vector2 e2, float distanceX, float distanceY)
 	{
 		// Drag distance is scaled to -1..1 of the design width.
-		this.offx = (e2.x - e1.x) / (float)Main.width;
+		this.offx = (e2.x - e1.x) / Main.width;
 		this.scroll = true;
 		if (this.offx > 1f)
 		{
@@ -180,7 +180,7 @@ public class Explain : MonoBehaviour, OnGestureListener
 
 	public bool onFling(Vector2 e1, Vector2 e2, float velocityX, float velocityY)
 	{
-		float speed = velocityX / (float)Main.width;
+		float speed = velocityX / Main.width;
 		if (speed > 0f)
 		{
 			this.prePage();

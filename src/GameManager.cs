@@ -23,7 +23,7 @@ public class GameManager : MonoBehaviour
 		UnityEngine.Object.DontDestroyOnLoad(this);
 		GameManager.ScreenScale.x = (float)Screen.width / 480f;
 		GameManager.ScreenScale.y = (float)Screen.height / 800f;
-		CFitScreen.SetScreenSize(new Vector2((float)Main.width, (float)Main.height));
+		CFitScreen.SetScreenSize(new Vector2(Main.width, Main.height));
 	}
 
 	private void Start()
@@ -93,16 +93,16 @@ public class GameManager : MonoBehaviour
 		// Converts the mouse position to design coordinates with y flipped to count down from the
 		// top. For example, viewport (0.5, 0.25) becomes (240, 600).
 		Vector2 result = Camera.mainCamera.ScreenToViewportPoint(Input.mousePosition);
-		result.x *= (float)Main.width;
-		result.y = (1f - result.y) * (float)Main.height;
+		result.x *= Main.width;
+		result.y = (1f - result.y) * Main.height;
 		return result;
 	}
 
 	public static Vector2 getFixDownPos(int width, int height)
 	{
 		Vector2 result = Camera.mainCamera.ScreenToViewportPoint(Input.mousePosition);
-		result.x *= (float)width;
-		result.y = (1f - result.y) * (float)height;
+		result.x *= width;
+		result.y = (1f - result.y) * height;
 		return result;
 	}
 }

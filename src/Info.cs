@@ -29,8 +29,8 @@ public class Info : MonoBehaviour
 
 	private void Awake()
 	{
-		this.screensize = new Rect(0f, 0f, (float)this.Background.width, (float)this.Background.height);
-		this.TextPosition = new Rect(0f, (float)Screen.height, (float)Screen.width, 200f);
+		this.screensize = new Rect(0f, 0f, this.Background.width, this.Background.height);
+		this.TextPosition = new Rect(0f, Screen.height, Screen.width, 200f);
 	}
 
 	private void Start()
@@ -56,11 +56,11 @@ public class Info : MonoBehaviour
 		Rect rect = this.TextPosition;
 		for (int i = 0; i < this.Title.Length; i++)
 		{
-			GUI.Label(rect, this.Title[i].ToString(), this.TextStyle);
+			GUI.Label(rect, this.Title[i], this.TextStyle);
 			rect.y += this.NameSpace;
 			while (nameIndex < this.Name.Length && !this.Name[nameIndex].Equals(this.equals))
 			{
-				GUI.Label(rect, this.Name[nameIndex].ToString(), this.TextStyle);
+				GUI.Label(rect, this.Name[nameIndex], this.TextStyle);
 				rect.y += this.NameSpace;
 				nameIndex++;
 			}
@@ -70,7 +70,7 @@ public class Info : MonoBehaviour
 		// Once the block has scrolled above the top, it restarts from the bottom of the screen.
 		if (rect.y < -this.TitleSpace)
 		{
-			this.TextPosition.y = (float)Screen.height;
+			this.TextPosition.y = Screen.height;
 		}
 		if (GUI.Button(CFitScreen.GetFitScreen(this.Button_MenuList_Back), string.Empty, this.StyleBack) || Input.GetKeyDown(KeyCode.Escape))
 		{

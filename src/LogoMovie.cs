@@ -11,7 +11,7 @@ public class LogoMovie : MonoBehaviour
 
 	public Texture fadetexture;
 
-	private Rect rect_screen = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+	private Rect rect_screen = new Rect(0f, 0f, Screen.width, Screen.height);
 
 	private void Awake()
 	{
