@@ -8,7 +8,6 @@ public class CameraSelect : MonoBehaviour
 {
 	private void Awake()
 	{
-		GameObject defaultCamera = base.transform.Find("camera320480").gameObject;
 		GameObject selected = null;
 		if (Screen.height == 854)
 		{
@@ -46,7 +45,7 @@ public class CameraSelect : MonoBehaviour
 				child.SetActiveRecursively(false);
 			}
 			selected.SetActiveRecursively(true);
-			Camera.SetupCurrent(selected.gameObject.GetComponent<Camera>());
+			Camera.SetupCurrent(selected.GetComponent<Camera>());
 		}
 	}
 }

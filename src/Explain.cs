@@ -40,9 +40,7 @@ public class Explain : MonoBehaviour, OnGestureListener
 	private void Awake()
 	{
 		base.name = "Explain";
-		int x = 0;
-		int y = Main.height - 40;
-		this.button_return = new Rect((float)x, (float)y, 100f, 40f);
+		this.button_return = new Rect(0f, Main.height - 40, 100f, 40f);
 		this.sprite_explain = new Sprite((Texture)AResources.Load("system/button_set00"), 1, 1);
 		this.sprite_explain.setPosition(370, Main.height - this.sprite_explain.getHeight() + 30);
 		this.sprite_explainicon = new Sprite((Texture)AResources.Load("system/button_set01"), 2, 1);

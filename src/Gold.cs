@@ -82,31 +82,31 @@ internal class Gold : MonoBehaviour
 	/// </summary>
 	private void upValue(GameObject upobject)
 	{
-		if (upobject.gameObject.name.Equals("coin"))
+		if (upobject.name.Equals("coin"))
 		{
 			GameObject fiveCoin = MainGame.mg.buildGameObject(MainGame.mg.coin[1], upobject.transform.position);
 			fiveCoin.rigidbody.AddForce(0f, 200f, 0f, ForceMode.Force);
 			fiveCoin.rigidbody.AddRelativeTorque(Vector3.right * 1000f);
 			base.StartCoroutine(MainGame.mg.playStar(3f, fiveCoin.transform));
-			UnityEngine.Object.DestroyObject(upobject.gameObject);
+			UnityEngine.Object.DestroyObject(upobject);
 			MainGame.mg.mp.playSE(MainGame.mg.ac_abilitycoin);
 		}
-		else if (upobject.gameObject.name.Equals("coinfive"))
+		else if (upobject.name.Equals("coinfive"))
 		{
 			GameObject tenCoin = MainGame.mg.buildGameObject(MainGame.mg.coin[2], upobject.transform.position);
 			tenCoin.rigidbody.AddForce(0f, 200f, 0f, ForceMode.Force);
 			tenCoin.rigidbody.AddRelativeTorque(Vector3.right * 1000f);
 			base.StartCoroutine(MainGame.mg.playStar(3f, tenCoin.transform));
-			UnityEngine.Object.DestroyObject(upobject.gameObject);
+			UnityEngine.Object.DestroyObject(upobject);
 			MainGame.mg.mp.playSE(MainGame.mg.ac_abilitycoin);
 		}
-		else if (upobject.gameObject.name.Equals("cointen"))
+		else if (upobject.name.Equals("cointen"))
 		{
 			GameObject silverCoin = MainGame.mg.buildGameObject(MainGame.mg.sliver, upobject.transform.position);
 			silverCoin.rigidbody.AddForce(0f, 200f, 0f, ForceMode.Force);
 			silverCoin.rigidbody.AddRelativeTorque(Vector3.right * 1000f);
 			base.StartCoroutine(MainGame.mg.playStar(3f, silverCoin.transform));
-			UnityEngine.Object.DestroyObject(upobject.gameObject);
+			UnityEngine.Object.DestroyObject(upobject);
 			MainGame.mg.mp.playSE(MainGame.mg.ac_abilitycoin);
 		}
 	}

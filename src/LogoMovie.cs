@@ -35,8 +35,7 @@ public class LogoMovie : MonoBehaviour
 	{
 		if (this.alanguage != null)
 		{
-			bool finished = this.alanguage.Update();
-			if (finished)
+			if (this.alanguage.Update())
 			{
 				this.alanguage = null;
 			}
@@ -45,8 +44,7 @@ public class LogoMovie : MonoBehaviour
 		{
 			this.isplay = true;
 			iPhoneUtils.PlayMovie("480x800.mp4", Color.black, iPhoneMovieControlMode.Hidden);
-			ChangeScene component = this.changescene.GetComponent<ChangeScene>();
-			component.scene = "Title";
+			this.changescene.GetComponent<ChangeScene>().scene = "Title";
 			UnityEngine.Object.Instantiate(this.changescene);
 		}
 	}

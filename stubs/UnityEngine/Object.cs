@@ -92,11 +92,6 @@ namespace UnityEngine
 			get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.active); }
 		}
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		public Rigidbody rigidbody
 		{
 			get { return GetComponent<Rigidbody>(); }
