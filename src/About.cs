@@ -27,8 +27,8 @@ public class About {
 	/// gives scale (2,2).
 	/// </summary>
 	public About(GUISkin gui,Camera camera){
-	scale.x = Screen.width/480f;
-	scale.y = Screen.height/800f;
+	scale.x = (float)Screen.width/Main.width;
+	scale.y = (float)Screen.height/Main.height;
 	// Credits start scrolling from mid-screen in layout units, then wrap to Main.height once
 	// scrolled off.
 	show_y=Main.height/2;

@@ -21,8 +21,8 @@ public class GameManager : MonoBehaviour
 	private void Awake()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(this);
-		GameManager.ScreenScale.x = (float)Screen.width / 480f;
-		GameManager.ScreenScale.y = (float)Screen.height / 800f;
+		GameManager.ScreenScale.x = (float)Screen.width / Main.width;
+		GameManager.ScreenScale.y = (float)Screen.height / Main.height;
 		CFitScreen.SetScreenSize(new Vector2(Main.width, Main.height));
 	}
 
