@@ -333,14 +333,9 @@ namespace UnityEngine
 			get { return children.Count; }
 		}
 
-		public Transform Find(string name)
-		{
-			return children.Find(c => c.name == name);
-		}
-
 		public Transform FindChild(string name)
 		{
-			return Find(name);
+			return children.Find(c => c.name == name);
 		}
 
 		public Transform GetChild(int index)
